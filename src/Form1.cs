@@ -9,8 +9,8 @@ namespace WindowsFormsApplication1
         //変数定義
         public int numStab;
         /// <summary>
-        /// Symbol table. Only the first numStab entries are shown or counted, but getValue scans
-        /// all 500 slots.
+        /// Symbol table. Only the first numStab entries are in use; the slots after them are not
+        /// read.
         /// </summary>
         public Form1.nameSet[] STab = new Form1.nameSet[500];
         public Form1.token[] Polish = new Form1.token[500];
@@ -184,7 +184,7 @@ namespace WindowsFormsApplication1
         //Symbol Tableから名前を指定して値を見る
         private double getValue(string Name)
         {
-            for (int i = 0; i < this.STab.Length; i++)
+            for (int i = 0; i < this.numStab; i++)
             {
                 if (STab[i].name == Name) { return STab[i].value; }
             }

@@ -127,5 +127,14 @@ namespace WindowsFormsApplication1.Tests
             Assert.Equal(0, this.Run("Y = -(B12 + CA) * 2"));
             Assert.Equal("AB=0 B12=20 CA=30 D=40 Y=-100", this.Read("textBoxSymbol"));
         }
+
+        [Fact]
+        public void NameRemovedFromTheSymbolTableReadsAsZero()
+        {
+            this.Run("E = 5");
+            this.Get("textBoxSymbol").Text = "AB = 0\r\nB12 = 20";
+            Assert.Equal(0, this.Run("AB = E + 1"));
+            Assert.Equal("AB=1 B12=20", this.Read("textBoxSymbol"));
+        }
     }
 }
