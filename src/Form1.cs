@@ -548,8 +548,9 @@ namespace WindowsFormsApplication1
                 while (this.stackP > 0)
                 {
                     // Pops while the top priority is greater than or equal to the new one, so
-                    // equal priorities associate left: "A-B-C" becomes "A B - C -".
-                    if (this.StackOpe[this.stackP - 1].value < Opt)
+                    // equal priorities associate left: "A-B-C" becomes "A B - C -". "=" is the
+                    // exception and associates right: "A=B=3" becomes "A B 3 = =".
+                    if (this.StackOpe[this.stackP - 1].value < Opt || (s == "=" && this.StackOpe[this.stackP - 1].value == Opt))
                     {
                         break;
                     }

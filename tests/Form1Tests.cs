@@ -136,5 +136,13 @@ namespace WindowsFormsApplication1.Tests
             Assert.Equal(0, this.Run("AB = E + 1"));
             Assert.Equal("AB=1 B12=20", this.Read("textBoxSymbol"));
         }
+
+        [Fact]
+        public void ChainedAssignmentAssignsEveryVariable()
+        {
+            Assert.Equal(0, this.Run("A = B = 3"));
+            Assert.Equal("VAR:A VAR:B NUM:3 OPE:= OPE:=", this.Read("textBoxPolish"));
+            Assert.Equal("AB=0 B12=20 CA=30 D=40 B=3 A=3", this.Read("textBoxSymbol"));
+        }
     }
 }
