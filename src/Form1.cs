@@ -290,8 +290,9 @@ namespace WindowsFormsApplication1
                         Form1.nameSet nameSet2 = this.pop();
                         if (this.Polish[i].str == "=")
                         {
-                            // An assignment target must be a variable, not a computed value.
-                            if (nameSet2.name == "*VALUE*")
+                            // An assignment target must be a variable, not a computed value or
+                            // the "*Error*" that pop returns on underflow.
+                            if (nameSet2.name == "*VALUE*" || nameSet2.name == "*Error*")
                             {
                                 MessageBox.Show("代入に矛盾があります");
                             }
@@ -533,6 +534,8 @@ namespace WindowsFormsApplication1
                     this.numPolish++;
                     if (this.stackP <= 0)
                     {
+                        // The stack ran out without a "(", so the ")" has no partner.
+                        MessageBox.Show("左カッコが足りません");
                         break;
                     }
                 }
