@@ -85,8 +85,7 @@ namespace WindowsFormsApplication1
                 {
                     MessageBox.Show("push(" + this.stackP.ToString() + ")" + X.name + " Value=" + X.value.ToString());
                 }
-                int num = this.stackP;
-                this.stackP = num + 1;
+                this.stackP++;
             }
             else
             {
@@ -99,9 +98,8 @@ namespace WindowsFormsApplication1
         {
             if (this.stackP > 0)
             {
-                int num = this.stackP - 1;
-                this.stackP = num;
-                Form1.nameSet result = this.Stack[num];
+                this.stackP--;
+                Form1.nameSet result = this.Stack[this.stackP];
                 if (this.checkBox1.Checked)
                 {
                     MessageBox.Show("pop(" + this.stackP.ToString() + ")" + result.name + " Value=" + result.value.ToString());
@@ -125,8 +123,7 @@ namespace WindowsFormsApplication1
                 {
                     MessageBox.Show("push(" + this.stackP.ToString() + ")" + X.name + " Priority=" + X.value.ToString());
                 }
-                int num = this.stackP;
-                this.stackP = num + 1;
+                this.stackP++;
                 return;
             }
             MessageBox.Show("Stack Over");
@@ -136,9 +133,8 @@ namespace WindowsFormsApplication1
         {
             if (this.stackP > 0)
             {
-                int num = this.stackP - 1;
-                this.stackP = num;
-                Form1.opeSet result = this.StackOpe[num];
+                this.stackP--;
+                Form1.opeSet result = this.StackOpe[this.stackP];
                 if (this.checkBox1.Checked)
                 {
                     MessageBox.Show("pop(" + this.stackP.ToString() + ")" + result.name + " Priority=" + result.value.ToString());
@@ -151,10 +147,9 @@ namespace WindowsFormsApplication1
         //記号表の各行を分析して記号表に格納
         private Form1.nameSet sepValue(string X)
         {
-            string[] array = new string[2];
             // Expects "name = value". double.Parse accepts the spaces around the number, but a
             // line without '=' or with a non-number throws.
-            array = X.Split(new char[] { '=' });
+            string[] array = X.Split(new char[] { '=' });
             string n = array[0].Trim(new char[] { ' ' });
             double v = double.Parse(array[1]);
             return new Form1.nameSet(n, v);
@@ -162,9 +157,8 @@ namespace WindowsFormsApplication1
         //逆ポーランドの各行を分析して配列に格納
         private Form1.token setPolish(string X)
         {
-            string[] array = new string[2];
             // Expects "attribute:text", the format written by button2_Click and dspPolish.
-            array = X.Split(new char[] { ':' });
+            string[] array = X.Split(new char[] { ':' });
             string atr = array[0].Trim(new char[] { ' ' });
             string str = array[1].Trim(new char[] { ' ' });
             return new Form1.token(atr, str);
@@ -451,8 +445,7 @@ namespace WindowsFormsApplication1
             string text = "";
             for (int i = 0; i < this.numPolish; i++)
             {
-                string text2 = text;
-                text = string.Concat(new string[] { text2, this.Polish[i].atr, ":", this.Polish[i].str, "\r\n" });
+                text = string.Concat(new string[] { text, this.Polish[i].atr, ":", this.Polish[i].str, "\r\n" });
             }
             this.textBoxPolish.Text = text;
         }
