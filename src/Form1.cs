@@ -149,8 +149,8 @@ namespace WindowsFormsApplication1
         {
             // Expects "name = value". double.Parse accepts the spaces around the number, but a
             // line without '=' or with a non-number throws.
-            string[] array = X.Split(new char[] { '=' });
-            string n = array[0].Trim(new char[] { ' ' });
+            string[] array = X.Split('=');
+            string n = array[0].Trim(' ');
             double v = double.Parse(array[1]);
             return new Form1.nameSet(n, v);
         }
@@ -158,9 +158,9 @@ namespace WindowsFormsApplication1
         private Form1.token setPolish(string X)
         {
             // Expects "attribute:text", the format written by button2_Click and dspPolish.
-            string[] array = X.Split(new char[] { ':' });
-            string atr = array[0].Trim(new char[] { ' ' });
-            string str = array[1].Trim(new char[] { ' ' });
+            string[] array = X.Split(':');
+            string atr = array[0].Trim(' ');
+            string str = array[1].Trim(' ');
             return new Form1.token(atr, str);
         }
         private void setValue(string Name, double V)
@@ -337,14 +337,7 @@ namespace WindowsFormsApplication1
             string text = "";
             for (int i = 0; i < this.numStab; i++)
             {
-                text = string.Concat(new string[]
-                {
-                     text,
-                     this.STab[i].name,
-                     "=",
-                     this.STab[i].value.ToString(),
-                     "\r\n"
-                 });
+                text = text + this.STab[i].name + "=" + this.STab[i].value.ToString() + "\r\n";
             }
             this.textBoxSymbol.Text = text;
         }
@@ -353,13 +346,12 @@ namespace WindowsFormsApplication1
             this.exePolish();
         }
         /// <summary>
-        /// Copies the input into Alltext, which the lexer consumes from the front. An empty char
-        /// array makes TrimStart remove leading white space.
+        /// Copies the input into Alltext, which the lexer consumes from the front.
         /// </summary>
         private void startLA()
         {
             //入力文字列をAlltextに転送し、文頭の区切り文字を除く
-            this.Alltext = this.textBoxInput.Text.TrimStart(new char[0]);
+            this.Alltext = this.textBoxInput.Text.TrimStart();
         }
         private Form1.token numberProc(string ch)
         {
@@ -413,7 +405,7 @@ namespace WindowsFormsApplication1
         private Form1.token getLAToken()
         {
             //入力文字列文頭のスペースを削除する
-            this.Alltext = this.Alltext.TrimStart(new char[0]);
+            this.Alltext = this.Alltext.TrimStart();
             //入力文字列が空（トークンの最後）かどうか、調べる
             Form1.token result;
             if (this.Alltext == "")
@@ -445,7 +437,7 @@ namespace WindowsFormsApplication1
             string text = "";
             for (int i = 0; i < this.numPolish; i++)
             {
-                text = string.Concat(new string[] { text, this.Polish[i].atr, ":", this.Polish[i].str, "\r\n" });
+                text = text + this.Polish[i].atr + ":" + this.Polish[i].str + "\r\n";
             }
             this.textBoxPolish.Text = text;
         }
