@@ -24,7 +24,7 @@ namespace WindowsFormsApplication1
         public int stackP;
         public Form1.opeSet[] StackOpe = new Form1.opeSet[500];
         public string Alltext;
-        public string Delmiter = "()+-*/=";
+        public string Delimiter = "()+-*/=";
         public string Number = "0123456789";
         public int numLA;
         public Form1.token[] LAData = new Form1.token[500];
@@ -267,9 +267,9 @@ namespace WindowsFormsApplication1
                         MessageBox.Show("演算実行　" + this.Polish[i].str);
                     }
                     // The top of the stack is the right operand. Example: "A B -" gives VB=B, then
-                    // num=A, and the result is A-B.
-                    Form1.nameSet nameSet = this.pop();
-                    double VB = this.evalDT(nameSet);
+                    // VA=A, and the result is A-B.
+                    Form1.nameSet right = this.pop();
+                    double VB = this.evalDT(right);
                     // "$+" and "$-" are the unary forms made by singleOpe, and each consumes only
                     // one operand.
                     if (this.Polish[i].str == "$+")
@@ -281,38 +281,38 @@ namespace WindowsFormsApplication1
                     }
                     else
                     {
-                        Form1.nameSet nameSet2 = this.pop();
+                        Form1.nameSet left = this.pop();
                         if (this.Polish[i].str == "=")
                         {
                             // An assignment target must be a variable, not a computed value or
                             // the "*Error*" that pop returns on underflow.
-                            if (nameSet2.name == "*VALUE*" || nameSet2.name == "*Error*")
+                            if (left.name == "*VALUE*" || left.name == "*Error*")
                             {
                                 MessageBox.Show("代入に矛盾があります");
                             }
                             else
                             {
-                                this.setValue(nameSet2.name, VB);
+                                this.setValue(left.name, VB);
                             }
                         }
                         else
                         {
-                            double num = this.evalDT(nameSet2);
+                            double VA = this.evalDT(left);
                             if (this.Polish[i].str == "+")
                             {
-                                VB = num + VB;
+                                VB = VA + VB;
                             }
                             else if (this.Polish[i].str == "-")
                             {
-                                VB = num - VB;
+                                VB = VA - VB;
                             }
                             else if (this.Polish[i].str == "*")
                             {
-                                VB = num * VB;
+                                VB = VA * VB;
                             }
                             else if (this.Polish[i].str == "/")
                             {
-                                VB = num / VB;
+                                VB = VA / VB;
                             }
                             else
                             {
@@ -355,13 +355,13 @@ namespace WindowsFormsApplication1
         }
         private Form1.token numberProc(string ch)
         {
-            bool flag = false;
-            string text = "";
+            bool dotSeen = false;
+            string text;
             if (ch == ".")
             {
-                flag = true;
+                dotSeen = true;
             }
-            // flag records whether a '.' has been seen, so a second one is reported.
+            // dotSeen records whether a '.' has been seen, so a second one is reported.
             for (text = ch; this.Alltext != ""; Alltext = this.Alltext.Substring(1, this.Alltext.Length - 1))
             {
                 ch = this.Alltext.Substring(0, 1);
@@ -371,11 +371,11 @@ namespace WindowsFormsApplication1
                 }
                 if (ch == ".")
                 {
-                    if (flag)
+                    if (dotSeen)
                     {
                         MessageBox.Show(".の位置の誤り");
                     }
-                    flag = true;
+                    dotSeen = true;
                 }
                 text += ch;
             }
@@ -389,7 +389,7 @@ namespace WindowsFormsApplication1
                 ch = this.Alltext.Substring(0, 1);
                 // A name ends at a space or a delimiter, so digits after a letter stay in the
                 // name, as in "B12".
-                if (ch == " " || this.Delmiter.IndexOf(ch) > -1)
+                if (ch == " " || this.Delimiter.IndexOf(ch) > -1)
                 {
                     break;
                 }
@@ -415,19 +415,19 @@ namespace WindowsFormsApplication1
             else
             {
                 //文頭の一文字を取り出し入力文字列から削除する
-                string text = this.Alltext.Substring(0, 1);
+                string ch = this.Alltext.Substring(0, 1);
                 this.Alltext = this.Alltext.Substring(1, this.Alltext.Length - 1);
-                //調べた字句が演算子記号表Delmiterにあれば、それを演算子トークンとして返す
-                if (this.Delmiter.IndexOf(text) > -1)
+                //調べた字句が演算子記号表Delimiterにあれば、それを演算子トークンとして返す
+                if (this.Delimiter.IndexOf(ch) > -1)
                 {
-                    return new Form1.token("Ope", text);
+                    return new Form1.token("Ope", ch);
                 }
                 //取り出した字句が数値の初文字なら、数値の残りの部分を取り出し渡す
-                if (text == "." || Number.IndexOf(text)>-1)
+                if (ch == "." || Number.IndexOf(ch)>-1)
                 {
-                    return numberProc(text);
+                    return numberProc(ch);
                 }
-                result = nameProc(text);
+                result = nameProc(ch);
             }
             return result;
         }
@@ -566,38 +566,38 @@ namespace WindowsFormsApplication1
         private void SA()
         {
             this.initializeSA();        //配列の初期化
-            // num is 0 while an operand is expected and 1 after one has been seen. A ")" leaves it
-            // at 1.
-            int num = 0;                //初項
+            // operandSeen is 0 while an operand is expected and 1 after one has been seen. A ")"
+            // leaves it at 1.
+            int operandSeen = 0;        //初項
             this.numPolish = 0;         //配列の項番
             for (int i = 0; i < this.numLA; i++)
             {
-                string text = this.LAData[i].atr.ToUpper();
-                if (num == 0)
+                string atr = this.LAData[i].atr.ToUpper();
+                if (operandSeen == 0)
                 {
-                    if (text == "OPE")
+                    if (atr == "OPE")
                     {
                         this.singleOpe(this.LAData[i].str);
                     }
                     else
                     {
-                        num = this.operandProc(this.LAData[i]);
+                        operandSeen = this.operandProc(this.LAData[i]);
                     }
                 }
-                else if (text == "OPE")
+                else if (atr == "OPE")
                 {
-                    int num2 = this.priority(this.LAData[i].str);
-                    if (num2 == 0)
+                    int prio = this.priority(this.LAData[i].str);
+                    if (prio == 0)
                     {
                         MessageBox.Show("演算子エラー");
                     }
-                    else if (num2 < 0)
+                    else if (prio < 0)
                     {
                         this.rightParPop();
                     }
                     else
                     {
-                        num = this.operationProc(this.LAData[i].str, num2);
+                        operandSeen = this.operationProc(this.LAData[i].str, prio);
                     }
                 }
                 else
